@@ -214,6 +214,12 @@ namespace EDI
 
             DateTime date_ = DateTime.Now;
 
+            public DateTime Date
+            {
+                get { return date_; }
+                set { date_ = value; }
+            }
+
             uint controlNumber_ = 0;
             public uint ControlNumber
             {
@@ -243,7 +249,6 @@ namespace EDI
                         receiver_,
                         CCYYMMDD,
                         HHMM,
-                        sender_,
                         ControlNumber.ToString(),
                         gs07_,
                         gs08_
@@ -316,7 +321,7 @@ namespace EDI
                     result += seg.ToText();
                 }
 
-                result += "SE" + scheme.ElementSeparator + Segments.Count.ToString() + scheme.ElementSeparator + ControlNumber.ToString() + scheme.SegmentTerminator + "\r\n";
+                result += "SE" + scheme.ElementSeparator + (Segments.Count + 2).ToString() + scheme.ElementSeparator + ControlNumber.ToString() + scheme.SegmentTerminator + "\r\n";
 
                 return result;
             }

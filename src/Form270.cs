@@ -20,9 +20,11 @@ namespace EDI
         public Form270(Client c, DateTime date)
         {
             ISA.ControlNumber = 1;
+            ISA.Date = date;
             GSElement gs = new GSElement();
             gs.Code = "HS";
             gs.ControlNumber = 1;
+            gs.Date = date;
             ISA.GSList.Add(gs);
 
             STElement st = new STElement();
@@ -42,7 +44,14 @@ namespace EDI
 
             st.Segments.Add(s1);
 
-            s1 = new Segment("NM1");
+            AddClient(c);
+        }
+
+        public void AddClient(Client c)
+        {
+            STElement st = ISA.GSList[0].STList[0];
+
+            Segment s1 = new Segment("NM1");
 
             s1.Values = new List<string>(new string[] { "", "", c.LastName, c.FirstMidName, "", "", "", "MI", c.Medicaid });
 
@@ -53,11 +62,6 @@ namespace EDI
             s1.Values = new List<string>(new string[] { "30"});
 
             st.Segments.Add(s1);
-
-        }
-
-        public void AddClient()
-        {
 
         }
     }
