@@ -164,8 +164,8 @@ namespace EDI
             }
             string code_ = "";
 
-            string sender_ = "";
-            string receiver_ = "";
+            public string sender_ = "SENDER";
+            public string receiver_ = "RECEIVER";
 
             public string CCYYMMDD
             {

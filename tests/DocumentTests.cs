@@ -26,6 +26,7 @@ namespace EDI.Tests
             Document.GSElement gs = new Document.GSElement();
             gs.Code = "HC";
             gs.ControlNumber = 7;
+            gs.receiver_ = "PAYERAPP";
             gs.Date = date;
             doc.ISA.GSList.Add(gs);
 
@@ -44,7 +45,7 @@ namespace EDI.Tests
 
             string expected =
                 "ISA*00*          *00*          *ZZ*SENDERIDLONGERT*ZZ*RECEIVER       *240105*0903*U*00401*000012345*0*P*:~\r\n" +
-                "GS*HC***20240105*0903*7*X*004010X092A1~\r\n" +
+                "GS*HC*SENDER*PAYERAPP*20240105*0903*7*X*004010X092A1~\r\n" +
                 "ST*837*1~\r\n" +
                 "REF*A~\r\n" +
                 "SE*3*1~\r\n" +

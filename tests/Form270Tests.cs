@@ -22,7 +22,7 @@ namespace EDI.Tests
 
             string expected =
                 "ISA*00*          *00*          *ZZ*SENDER         *ZZ*RECEIVER       *250307*1405*U*00401*000000001*0*T*:~\r\n" +
-                "GS*HS***20250307*1405*1*X*004010X092A1~\r\n" +
+                "GS*HS*SENDER*RECEIVER*20250307*1405*1*X*004010X092A1~\r\n" +
                 "ST*270*1~\r\n" +
                 "BHT**13~\r\n" +
                 "NM1*PR*2*EXAMPLE PAYER ORGANIZATION*****PI*77034~\r\n" +
